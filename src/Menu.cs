@@ -249,9 +249,9 @@ public class Menu : MonoBehaviour
       SFXON.SetActive(false);
       SFXOFF.SetActive(true);
     }
-    // This checks the icon again after it was set above, so with sound on (SFXON shown) these menu
-    // sources end up muted.
-    if(SFXON.activeInHierarchy==true)
+    // The icon set above decides: with sound off (SFXON hidden) these menu sources are muted, with
+    // sound on they play.
+    if(SFXON.activeInHierarchy==false)
     {
       print("SFXOn"+PlayerPrefs.GetInt("AudioStatus"));
       HillTopAudio.instance.MenuBG.mute = true;

@@ -31,6 +31,7 @@ public class Rcast : MonoBehaviour
         }
           water.transform.position = info.point;
           CrashTrigger._iscrashed=true;
+          Invoke("Show",0.5f);
           // The splash particle is removed after 2 seconds.
           Destroy(water,2f);
       }
