@@ -57,7 +57,7 @@ public class RGameController : MonoBehaviour
     character.gameObject.SetActive(true);
     // The character appears 4 units along world X from the vehicle so it does not spawn inside it.
     character.transform.position = RGameController.obj.GetVehiclePos() + new Vector3(4, 0, 0);
-    GameFlow.instance.PauseButton.SetActive(false);
+    GameFlow.instance.PauseButton.SetActive(true);
     RGameController.obj.CurrentMobControls.SetActive(false);
     if (CharacterSet.transform.parent != null)
     {

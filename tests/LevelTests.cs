@@ -60,7 +60,7 @@ public class LevelTests : Play
         Assert.False(Driven);
         Assert.Equal(12, Find("Car3").transform.position.x);
         Assert.Equal(16, Find("character").transform.position.x);
-        Assert.True(Shown("Car3") && Shown("character") && !RCC_EnterExitCar.isPlayerIn);
+        Assert.True(Shown("Car3") && Shown("character") && Shown("PauseButton") && !RCC_EnterExitCar.isPlayerIn);
         Assert.Null(Get<OnVehicleSelect>("Car3"));
     }
 
