@@ -155,8 +155,8 @@ public static class Scenes
         Box("CompleteTrigger", "LevelComplete", 60, 1, 2).AddComponent<CompleteTrigger>();
         Box("AI", "AI", 70, 1, 1);
         Add<AIDestinationTouch>("AIDestinationTouch");
-        var sss = Add<SSS>("SSS");
-        sss.Pa = sss.gameObject.AddComponent<ParticleSystem>();
+        var particleOnKey = Add<ParticleOnKey>("ParticleOnKey");
+        particleOnKey.Pa = particleOnKey.gameObject.AddComponent<ParticleSystem>();
         Ui(Add<LoadingPro>("LoadingPro")).FadeType = "out";
         Add<RCC_Camera>("RCC_Camera");
     }

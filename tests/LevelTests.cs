@@ -224,7 +224,7 @@ public class LevelTests : Play
         Host.Press(KeyCode.A);
         Wait(0.2f);
         Assert.NotEqual(before, Find("HammerMov").transform.eulerAngles.z);
-        Assert.Contains("[particles] SSS plays", Said);
+        Assert.Contains("[particles] ParticleOnKey plays", Said);
         Touch("AIDestinationTouch", "HammerMov");
         Assert.DoesNotContain("CanDestroy", Said);
         Touch("AIDestinationTouch", "AI");

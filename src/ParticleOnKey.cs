@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SSS : MonoBehaviour
+public class ParticleOnKey : MonoBehaviour
 {
 	/// <summary>
 	/// Assign in the Inspector before pressing A.
