@@ -24,18 +24,18 @@ public class GameManager : MonoBehaviour {
 
 	public static int GetVehicleCost(string vname)
 	{
-		int i = -1;
+		int cost = -1;
 		foreach (string name in DefinedVehicleNames)
 		{
 			if (vname == name)
 			{
 				// Returns -1 for a name not in the list, which callers can tell apart from a free
 				// vehicle's 0.
-				i = LockCosts [System.Array.IndexOf(DefinedVehicleNames,name)];
+				cost = LockCosts [System.Array.IndexOf(DefinedVehicleNames,name)];
 				break;
 			}
 		}
-		return i;
+		return cost;
 	}
 
 	/// <summary>
@@ -43,9 +43,7 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public static int GetVideoCount(string vname)
 	{
-		int i = 0;
-
-		string[] unlocked = GetVlocks();
+		int count = 0;
 
 
 
@@ -57,16 +55,16 @@ public class GameManager : MonoBehaviour {
 
 		int[] arr = PlayerPrefsX.GetIntArray ("VideoUnlockers");
 
-		for (int i1 = 0; i1 < DefinedVehicleNames.Length; i1++) {
+		for (int i = 0; i < DefinedVehicleNames.Length; i++) {
 
-			if (vname == DefinedVehicleNames[i1]) {
-				i = arr [i1];
+			if (vname == DefinedVehicleNames[i]) {
+				count = arr [i];
 				break;
 			}
 
 		}
 
-		return i;
+		return count;
 
 	}
 
@@ -166,10 +164,9 @@ public class GameManager : MonoBehaviour {
 
 	public static void UnLockVehicle(string vehiclename)
 	{
-		bool ResultBool = IsVUnLocked (vehiclename);
 		string[] avs = GetVlocks ();
 
-		if (!ResultBool) {
+		if (!IsVUnLocked (vehiclename)) {
 
 			// When all 50 slots are full, the name is quietly not stored, but the array is still
 			// written back.
