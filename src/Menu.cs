@@ -79,7 +79,7 @@ public class Menu : MonoBehaviour
     }
     AudioStatus();
     // Stops the screen dimming while the menu camera keeps rotating.
-    Screen.sleepTimeout =(int)SleepTimeout.NeverSleep;
+    Screen.sleepTimeout =SleepTimeout.NeverSleep;
 
   }
   public void CoinsUpdateMenu()
