@@ -79,8 +79,8 @@ public class DailyBonus : MonoBehaviour
         // comes out near zero hours. The stored string is written and parsed with the current
         // culture, so both must use the same date format. Example: a claim saved at 08:00 and
         // checked at 20:30 returns 12.5.
-        DateTime curTime = DateTime.Parse(PlayerPrefs.GetString("DailyBonusTime", System.DateTime.Now.ToString()));
-        TimeSpan ts = System.DateTime.Now.Subtract(curTime);
+        DateTime claimTime = DateTime.Parse(PlayerPrefs.GetString("DailyBonusTime", System.DateTime.Now.ToString()));
+        TimeSpan ts = System.DateTime.Now.Subtract(claimTime);
         return ts.TotalHours;
     }
     public void clickNo(int N)

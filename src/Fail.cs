@@ -14,7 +14,7 @@ public class Fail : MonoBehaviour {
 	void OnEnable() {
 		// Fades the black backdrop from clear to opaque over half a second by calling SetAlp.
 		iTween.ValueTo (gameObject,iTween.Hash("from",0,"to",1,"onupdate","SetAlp","time",0.5));
-		float i = 0;
+		float delay = 0;
 		// Each saved social flag hides its button by zero scale rather than deactivation, so the
 		// layout keeps its slot.
 		if (PlayerPrefs.HasKey ("HTRYouTube")) {
@@ -33,9 +33,9 @@ public class Fail : MonoBehaviour {
 		// the respawn one.
 		if (UIChecker.obj.LevelFail.activeInHierarchy) {
 			for (int k = 0; k < anims.Length; k++) {
-				iTween.ScaleFrom (anims [k], iTween.Hash ("x", 0, "y", 0, "time", 0.5, "delay", i, "easeType", iTween.EaseType.easeOutBack));
+				iTween.ScaleFrom (anims [k], iTween.Hash ("x", 0, "y", 0, "time", 0.5, "delay", delay, "easeType", iTween.EaseType.easeOutBack));
 				// Each element starts 0.15 s after the previous one, so the fifth begins at 0.6 s.
-				i += 0.15f;
+				delay += 0.15f;
 			}
 			// Balanced by the removal in OnDisable; without it, every enable would add another
 			// handler.

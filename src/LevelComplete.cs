@@ -15,14 +15,14 @@ public class LevelComplete : MonoBehaviour {
 	void OnEnable(){
 
 		#region Coin
-		float d = 0;
+		float delay = 0;
 
 		for (int k = 0; k < anims.Length; k++) {
 			
-			iTween.ScaleFrom (anims [k], iTween.Hash ("x", 0, "y", 0, "time", 0.5, "delay", d, "easeType", iTween.EaseType.easeOutBack));
+			iTween.ScaleFrom (anims [k], iTween.Hash ("x", 0, "y", 0, "time", 0.5, "delay", delay, "easeType", iTween.EaseType.easeOutBack));
 
 
-			d += 0.15f;
+			delay += 0.15f;
 		}
 
 		// The upper bound is exclusive for integers, so the level reward is between 500 and 999.

@@ -11,7 +11,7 @@ public class RGameController : MonoBehaviour
   public GameObject carui;
   public GameObject InsVehicle;
   public GameObject CurrentMobControls;
-  GameObject _driveh;
+  GameObject _driveVehicle;
   public GameObject StoreObj;
   public GameObject exitveh_btn;
   // Use this for initialization
@@ -34,11 +34,11 @@ public class RGameController : MonoBehaviour
   public Vector3 GetVehiclePos()
   {
     // Throws if SetDriveVehicle has not been called yet.
-    return _driveh.transform.position;
+    return _driveVehicle.transform.position;
   }
   public void SetDriveVehicle(Transform t)
   {
-    _driveh = t.gameObject;
+    _driveVehicle = t.gameObject;
   }
 
 

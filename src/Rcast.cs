@@ -14,8 +14,8 @@ public class Rcast : MonoBehaviour
 
   void LateUpdate()
   {
-    var frontOrigin = transform.position - transform.up*0.2f;
-    Debug.DrawLine(transform.position, frontOrigin, Color.yellow);
+    var rayEnd = transform.position - transform.up*0.2f;
+    Debug.DrawLine(transform.position, rayEnd, Color.yellow);
 
     if(Physics.Raycast(transform.position,-transform.up,out info,0.2f))
     {
